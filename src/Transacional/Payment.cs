@@ -1,0 +1,13 @@
+using System;
+
+namespace IntegracaoControlPay.Entity.Transacional
+{
+    /// <summary>
+    /// Wraps the card details.
+    /// </summary>
+    [Serializable]
+    public class Payment
+    {
+        public Card card { get; set; }
+    }
+}
