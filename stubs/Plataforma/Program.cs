@@ -269,7 +269,7 @@ namespace Plataforma
             throw new ErroPlataforma(Status, Mensagem);
         }
 
-        /// A filter field that is unset (null, empty or 0) lets every value through.
+        // A filter field that is unset (null, empty or 0) lets every value through.
         static bool Confere(object Filtro, object Valor)
         {
             string Texto = Convert.ToString(Filtro);
