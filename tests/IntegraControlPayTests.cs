@@ -2,12 +2,16 @@ using IntegracaoControlPay.Entity;
 using IntegracaoControlPay.Entity.Operacional;
 using IntegracaoControlPay.Entity.Pedidos;
 using IntegracaoControlPay.Entity.Transacional;
+using JALLENIX.DATAENTITIES;
+using Npgsql;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Xunit;
 using Pessoa = IntegracaoControlPay.Entity.Operacional.Pessoa;
 
@@ -188,6 +192,45 @@ namespace IntegracaoControlPay.Tests
             PedidoResponse Pedido = CriarPedido(999);
             Assert.Null(Pedido.pedido);
             Assert.Equal("Produto não encontrado: 999", Pedido.message);
+        }
+
+        static void MudarUrl(string Chave, string Url)
+        {
+            using (NpgsqlConnection Conn = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["JALLENIX"].ConnectionString))
+            using (NpgsqlCommand Comando = new NpgsqlCommand("UPDATE \"ParametrosConfig\" SET \"parametroValue\" = @parametroValue WHERE \"parametroKey\" = @parametroKey", Conn))
+            {
+                Comando.Parameters.AddWithValue("parametroValue", Url);
+                Comando.Parameters.AddWithValue("parametroKey", Chave);
+                Conn.Open();
+                Comando.ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void Erro_sem_corpo_chega_em_message_com_a_descricao_do_status()
+        {
+            string Original = new ParametrosConfig { parametroKey = "UrlProdutoCP" }.ListarFiltro().Rows[0]["parametroValue"].ToString();
+            HttpListener Servidor = new HttpListener();
+            Servidor.Prefixes.Add("http://localhost:8096/");
+            Servidor.Start();
+            Task.Run(() =>
+            {
+                HttpListenerContext Contexto = Servidor.GetContext();
+                Contexto.Response.StatusCode = 500;
+                Contexto.Response.Close();
+            });
+            MudarUrl("UrlProdutoCP", "http://localhost:8096/produto");
+            try
+            {
+                ListProdutoResponse Produtos = Integra.ProdutoGetPessoaById(Pessoa.key, Pessoa.id);
+                Assert.Null(Produtos.produtos);
+                Assert.Equal("Internal Server Error", Produtos.message);
+            }
+            finally
+            {
+                MudarUrl("UrlProdutoCP", Original);
+                Servidor.Close();
+            }
         }
     }
 }

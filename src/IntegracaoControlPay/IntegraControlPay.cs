@@ -68,13 +68,12 @@ namespace IntegracaoControlPay
                         {
                             var responseStr = streamReader.ReadToEnd();
                             var RetornoError = new RetornoErroLogin();
-                            // The error body is parsed as RetornoErroLogin; a body that is empty
-                            // or not JSON makes RetornoError null and the next line throws outside
-                            // this catch.
+                            // The error body is parsed as RetornoErroLogin; an empty body makes
+                            // RetornoError null, and the status description becomes the message.
                             var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(RetornoErroLogin));
                             RetornoError = (RetornoErroLogin)responseObj;
                             var response = new LoginResponse();
-                            response.message = RetornoError.message;
+                            response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
                         }
                     }
@@ -121,7 +120,7 @@ namespace IntegracaoControlPay
                             var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(RetornoErroLogin));
                             RetornoError = (RetornoErroLogin)responseObj;
                             var response = new FormaPagamentoResponse();
-                            response.message = RetornoError.message;
+                            response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
                         }
                     }
@@ -169,7 +168,7 @@ namespace IntegracaoControlPay
                             var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(RetornoErroLogin));
                             RetornoError = (RetornoErroLogin)responseObj;
                             var response = new ListProdutoResponse();
-                            response.message = RetornoError.message;
+                            response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
                         }
                     }
@@ -227,7 +226,7 @@ namespace IntegracaoControlPay
                             var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(RetornoErroLogin));
                             RetornoError = (RetornoErroLogin)responseObj;
                             var response = new VendaResponse();
-                            response.message = RetornoError.message;
+                            response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
                         }
                     }
@@ -283,7 +282,7 @@ namespace IntegracaoControlPay
                             var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(CancelarVendaResponse));
                             RetornoError = (CancelarVendaResponse)responseObj;
                             var response = new CancelarVendaResponse();
-                            response.message = RetornoError.message;
+                            response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
                         }
                     }
@@ -340,7 +339,7 @@ namespace IntegracaoControlPay
                             var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(RetornoIntencaoVenda));
                             RetornoError = (RetornoIntencaoVenda)responseObj;
                             var response = new RetornoIntencaoVenda();
-                            response.message = RetornoError.message;
+                            response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
                         }
                     }
@@ -395,7 +394,7 @@ namespace IntegracaoControlPay
                             var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(PagamentosExternoResponse));
                             RetornoError = (PagamentosExternoResponse)responseObj;
                             var response = new PagamentosExternoResponse();
-                            response.message = RetornoError.message;
+                            response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
                         }
                     }
@@ -453,7 +452,7 @@ namespace IntegracaoControlPay
                             var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(PedidoResponse));
                             RetornoError = (PedidoResponse)responseObj;
                             var response = new PedidoResponse();
-                            response.message = RetornoError.message;
+                            response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
                         }
                     }
@@ -497,7 +496,7 @@ namespace IntegracaoControlPay
                             var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(RetornoErroLogin));
                             RetornoError = (RetornoErroLogin)responseObj;
                             var response = new GetPedido();
-                            response.message = RetornoError.message;
+                            response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
                         }
                     }
@@ -553,7 +552,7 @@ namespace IntegracaoControlPay
                             var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(RetornoErroLogin));
                             RetornoError = (RetornoErroLogin)responseObj;
                             var response = new GetPedido();
-                            response.message = RetornoError.message;
+                            response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
                         }
                     }
@@ -598,7 +597,7 @@ namespace IntegracaoControlPay
                             var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(RetornoErroLogin));
                             RetornoError = (RetornoErroLogin)responseObj;
                             var response = new GetPedido();
-                            response.message = RetornoError.message;
+                            response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
                         }
                     }
