@@ -61,10 +61,9 @@ namespace IntegracaoControlPay
                 // through to the rethrow.
                 if (ex is WebException && ((WebException)ex).Status == WebExceptionStatus.ProtocolError)
                 {
-                    var errorResponse1 = ((WebException)ex).Response;
-                    using (var errorResponse = (HttpWebResponse)errorResponse1)
+                    using (var errorResponse = (HttpWebResponse)((WebException)ex).Response)
                     {
-                        using (var streamReader = new StreamReader(errorResponse1.GetResponseStream()))
+                        using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
                             var RetornoError = new RetornoErroLogin();
@@ -110,10 +109,9 @@ namespace IntegracaoControlPay
             {
                 if (ex is WebException && ((WebException)ex).Status == WebExceptionStatus.ProtocolError)
                 {
-                    var errorResponse1 = ((WebException)ex).Response;
-                    using (var errorResponse = (HttpWebResponse)errorResponse1)
+                    using (var errorResponse = (HttpWebResponse)((WebException)ex).Response)
                     {
-                        using (var streamReader = new StreamReader(errorResponse1.GetResponseStream()))
+                        using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
                             var RetornoError = new RetornoErroLogin();
@@ -158,10 +156,9 @@ namespace IntegracaoControlPay
             {
                 if (ex is WebException && ((WebException)ex).Status == WebExceptionStatus.ProtocolError)
                 {
-                    var errorResponse1 = ((WebException)ex).Response;
-                    using (var errorResponse = (HttpWebResponse)errorResponse1)
+                    using (var errorResponse = (HttpWebResponse)((WebException)ex).Response)
                     {
-                        using (var streamReader = new StreamReader(errorResponse1.GetResponseStream()))
+                        using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
                             var RetornoError = new RetornoErroLogin();
@@ -216,10 +213,9 @@ namespace IntegracaoControlPay
             {
                 if (ex is WebException && ((WebException)ex).Status == WebExceptionStatus.ProtocolError)
                 {
-                    var errorResponse1 = ((WebException)ex).Response;
-                    using (var errorResponse = (HttpWebResponse)errorResponse1)
+                    using (var errorResponse = (HttpWebResponse)((WebException)ex).Response)
                     {
-                        using (var streamReader = new StreamReader(errorResponse1.GetResponseStream()))
+                        using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
                             var RetornoError = new RetornoErroLogin();
@@ -272,10 +268,9 @@ namespace IntegracaoControlPay
             {
                 if (ex is WebException && ((WebException)ex).Status == WebExceptionStatus.ProtocolError)
                 {
-                    var errorResponse1 = ((WebException)ex).Response;
-                    using (var errorResponse = (HttpWebResponse)errorResponse1)
+                    using (var errorResponse = (HttpWebResponse)((WebException)ex).Response)
                     {
-                        using (var streamReader = new StreamReader(errorResponse1.GetResponseStream()))
+                        using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
                             var RetornoError = new CancelarVendaResponse();
@@ -329,10 +324,9 @@ namespace IntegracaoControlPay
             {
                 if (ex is WebException && ((WebException)ex).Status == WebExceptionStatus.ProtocolError)
                 {
-                    var errorResponse1 = ((WebException)ex).Response;
-                    using (var errorResponse = (HttpWebResponse)errorResponse1)
+                    using (var errorResponse = (HttpWebResponse)((WebException)ex).Response)
                     {
-                        using (var streamReader = new StreamReader(errorResponse1.GetResponseStream()))
+                        using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
                             var RetornoError = new RetornoIntencaoVenda();
@@ -384,10 +378,9 @@ namespace IntegracaoControlPay
             {
                 if (ex is WebException && ((WebException)ex).Status == WebExceptionStatus.ProtocolError)
                 {
-                    var errorResponse1 = ((WebException)ex).Response;
-                    using (var errorResponse = (HttpWebResponse)errorResponse1)
+                    using (var errorResponse = (HttpWebResponse)((WebException)ex).Response)
                     {
-                        using (var streamReader = new StreamReader(errorResponse1.GetResponseStream()))
+                        using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
                             var RetornoError = new PagamentosExternoResponse();
@@ -442,10 +435,9 @@ namespace IntegracaoControlPay
             {
                 if (ex is WebException && ((WebException)ex).Status == WebExceptionStatus.ProtocolError)
                 {
-                    var errorResponse1 = ((WebException)ex).Response;
-                    using (var errorResponse = (HttpWebResponse)errorResponse1)
+                    using (var errorResponse = (HttpWebResponse)((WebException)ex).Response)
                     {
-                        using (var streamReader = new StreamReader(errorResponse1.GetResponseStream()))
+                        using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
                             var RetornoError = new PedidoResponse();
@@ -486,10 +478,9 @@ namespace IntegracaoControlPay
             {
                 if (ex is WebException && ((WebException)ex).Status == WebExceptionStatus.ProtocolError)
                 {
-                    var errorResponse1 = ((WebException)ex).Response;
-                    using (var errorResponse = (HttpWebResponse)errorResponse1)
+                    using (var errorResponse = (HttpWebResponse)((WebException)ex).Response)
                     {
-                        using (var streamReader = new StreamReader(errorResponse1.GetResponseStream()))
+                        using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
                             var RetornoError = new RetornoErroLogin();
@@ -542,10 +533,9 @@ namespace IntegracaoControlPay
             {
                 if (ex is WebException && ((WebException)ex).Status == WebExceptionStatus.ProtocolError)
                 {
-                    var errorResponse1 = ((WebException)ex).Response;
-                    using (var errorResponse = (HttpWebResponse)errorResponse1)
+                    using (var errorResponse = (HttpWebResponse)((WebException)ex).Response)
                     {
-                        using (var streamReader = new StreamReader(errorResponse1.GetResponseStream()))
+                        using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
                             var RetornoError = new RetornoErroLogin();
@@ -587,10 +577,9 @@ namespace IntegracaoControlPay
             {
                 if (ex is WebException && ((WebException)ex).Status == WebExceptionStatus.ProtocolError)
                 {
-                    var errorResponse1 = ((WebException)ex).Response;
-                    using (var errorResponse = (HttpWebResponse)errorResponse1)
+                    using (var errorResponse = (HttpWebResponse)((WebException)ex).Response)
                     {
-                        using (var streamReader = new StreamReader(errorResponse1.GetResponseStream()))
+                        using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
                             var RetornoError = new RetornoErroLogin();
