@@ -66,11 +66,9 @@ namespace IntegracaoControlPay
                         using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
-                            var RetornoError = new RetornoErroLogin();
                             // The error body is parsed as RetornoErroLogin; an empty body makes
                             // RetornoError null, and the status description becomes the message.
-                            var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(RetornoErroLogin));
-                            RetornoError = (RetornoErroLogin)responseObj;
+                            var RetornoError = JsonConvert.DeserializeObject<RetornoErroLogin>(responseStr);
                             var response = new LoginResponse();
                             response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
@@ -114,9 +112,7 @@ namespace IntegracaoControlPay
                         using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
-                            var RetornoError = new RetornoErroLogin();
-                            var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(RetornoErroLogin));
-                            RetornoError = (RetornoErroLogin)responseObj;
+                            var RetornoError = JsonConvert.DeserializeObject<RetornoErroLogin>(responseStr);
                             var response = new FormaPagamentoResponse();
                             response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
@@ -161,9 +157,7 @@ namespace IntegracaoControlPay
                         using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
-                            var RetornoError = new RetornoErroLogin();
-                            var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(RetornoErroLogin));
-                            RetornoError = (RetornoErroLogin)responseObj;
+                            var RetornoError = JsonConvert.DeserializeObject<RetornoErroLogin>(responseStr);
                             var response = new ListProdutoResponse();
                             response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
@@ -218,9 +212,7 @@ namespace IntegracaoControlPay
                         using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
-                            var RetornoError = new RetornoErroLogin();
-                            var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(RetornoErroLogin));
-                            RetornoError = (RetornoErroLogin)responseObj;
+                            var RetornoError = JsonConvert.DeserializeObject<RetornoErroLogin>(responseStr);
                             var response = new VendaResponse();
                             response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
@@ -273,9 +265,7 @@ namespace IntegracaoControlPay
                         using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
-                            var RetornoError = new CancelarVendaResponse();
-                            var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(CancelarVendaResponse));
-                            RetornoError = (CancelarVendaResponse)responseObj;
+                            var RetornoError = JsonConvert.DeserializeObject<CancelarVendaResponse>(responseStr);
                             var response = new CancelarVendaResponse();
                             response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
@@ -329,9 +319,7 @@ namespace IntegracaoControlPay
                         using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
-                            var RetornoError = new RetornoIntencaoVenda();
-                            var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(RetornoIntencaoVenda));
-                            RetornoError = (RetornoIntencaoVenda)responseObj;
+                            var RetornoError = JsonConvert.DeserializeObject<RetornoIntencaoVenda>(responseStr);
                             var response = new RetornoIntencaoVenda();
                             response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
@@ -383,9 +371,7 @@ namespace IntegracaoControlPay
                         using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
-                            var RetornoError = new PagamentosExternoResponse();
-                            var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(PagamentosExternoResponse));
-                            RetornoError = (PagamentosExternoResponse)responseObj;
+                            var RetornoError = JsonConvert.DeserializeObject<PagamentosExternoResponse>(responseStr);
                             var response = new PagamentosExternoResponse();
                             response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
@@ -440,9 +426,7 @@ namespace IntegracaoControlPay
                         using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
-                            var RetornoError = new PedidoResponse();
-                            var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(PedidoResponse));
-                            RetornoError = (PedidoResponse)responseObj;
+                            var RetornoError = JsonConvert.DeserializeObject<PedidoResponse>(responseStr);
                             var response = new PedidoResponse();
                             response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
@@ -483,9 +467,7 @@ namespace IntegracaoControlPay
                         using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
-                            var RetornoError = new RetornoErroLogin();
-                            var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(RetornoErroLogin));
-                            RetornoError = (RetornoErroLogin)responseObj;
+                            var RetornoError = JsonConvert.DeserializeObject<RetornoErroLogin>(responseStr);
                             var response = new GetPedido();
                             response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
@@ -538,9 +520,7 @@ namespace IntegracaoControlPay
                         using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
-                            var RetornoError = new RetornoErroLogin();
-                            var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(RetornoErroLogin));
-                            RetornoError = (RetornoErroLogin)responseObj;
+                            var RetornoError = JsonConvert.DeserializeObject<RetornoErroLogin>(responseStr);
                             var response = new GetPedido();
                             response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
@@ -582,9 +562,7 @@ namespace IntegracaoControlPay
                         using (var streamReader = new StreamReader(errorResponse.GetResponseStream()))
                         {
                             var responseStr = streamReader.ReadToEnd();
-                            var RetornoError = new RetornoErroLogin();
-                            var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(RetornoErroLogin));
-                            RetornoError = (RetornoErroLogin)responseObj;
+                            var RetornoError = JsonConvert.DeserializeObject<RetornoErroLogin>(responseStr);
                             var response = new GetPedido();
                             response.message = RetornoError != null ? RetornoError.message : errorResponse.StatusDescription;
                             return response;
