@@ -22,7 +22,6 @@ namespace IntegracaoControlPay
         /// </summary>
         public LoginResponse Login(string cpfCnpj, string Senha)
         {
-            LoginResponse Retorno = new LoginResponse();
             Login Login = new Login();
             Login.cpfCnpj = cpfCnpj;
             Login.senha = Senha;
@@ -49,9 +48,8 @@ namespace IntegracaoControlPay
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var responseStr = streamReader.ReadToEnd();
-                    var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(LoginResponse));
-                    LoginResponse Login2 = (LoginResponse)responseObj;
-                    return Login2;
+                    var Retorno = JsonConvert.DeserializeObject<LoginResponse>(responseStr);
+                    return Retorno;
                 }
             }
             catch (Exception ex)
@@ -98,8 +96,7 @@ namespace IntegracaoControlPay
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var responseStr = streamReader.ReadToEnd();
-                    var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(FormaPagamentoResponse));
-                    FormaPagamentoResponse Retorno = (FormaPagamentoResponse)responseObj;
+                    var Retorno = JsonConvert.DeserializeObject<FormaPagamentoResponse>(responseStr);
                     return Retorno;
                 }
             }
@@ -143,8 +140,7 @@ namespace IntegracaoControlPay
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var responseStr = streamReader.ReadToEnd();
-                    var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(ListProdutoResponse));
-                    ListProdutoResponse Retorno = (ListProdutoResponse)responseObj;
+                    var Retorno = JsonConvert.DeserializeObject<ListProdutoResponse>(responseStr);
                     return Retorno;
                 }
             }
@@ -198,8 +194,7 @@ namespace IntegracaoControlPay
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var responseStr = streamReader.ReadToEnd();
-                    var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(VendaResponse));
-                    VendaResponse Retorno = (VendaResponse)responseObj;
+                    var Retorno = JsonConvert.DeserializeObject<VendaResponse>(responseStr);
                     return Retorno;
                 }
             }
@@ -251,8 +246,7 @@ namespace IntegracaoControlPay
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var responseStr = streamReader.ReadToEnd();
-                    var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(CancelarVendaResponse));
-                    CancelarVendaResponse Retorno = (CancelarVendaResponse)responseObj;
+                    var Retorno = JsonConvert.DeserializeObject<CancelarVendaResponse>(responseStr);
                     return Retorno;
                 }
             }
@@ -305,8 +299,7 @@ namespace IntegracaoControlPay
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var responseStr = streamReader.ReadToEnd();
-                    var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(RetornoIntencaoVenda));
-                    RetornoIntencaoVenda Retorno = (RetornoIntencaoVenda)responseObj;
+                    var Retorno = JsonConvert.DeserializeObject<RetornoIntencaoVenda>(responseStr);
                     return Retorno;
                 }
             }
@@ -357,8 +350,7 @@ namespace IntegracaoControlPay
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var responseStr = streamReader.ReadToEnd();
-                    var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(PagamentosExternoResponse));
-                    PagamentosExternoResponse Retorno = (PagamentosExternoResponse)responseObj;
+                    var Retorno = JsonConvert.DeserializeObject<PagamentosExternoResponse>(responseStr);
                     return Retorno;
                 }
             }
@@ -411,8 +403,7 @@ namespace IntegracaoControlPay
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var responseStr = streamReader.ReadToEnd();
-                    var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(PedidoResponse));
-                    PedidoResponse Retorno = (PedidoResponse)responseObj;
+                    var Retorno = JsonConvert.DeserializeObject<PedidoResponse>(responseStr);
                     Retorno.json = JsonVenda.ToString();
                     return Retorno;
                 }
@@ -453,8 +444,7 @@ namespace IntegracaoControlPay
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var responseStr = streamReader.ReadToEnd();
-                    var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(GetPedido));
-                    GetPedido Retorno = (GetPedido)responseObj;
+                    var Retorno = JsonConvert.DeserializeObject<GetPedido>(responseStr);
                     return Retorno;
                 }
             }
@@ -506,8 +496,7 @@ namespace IntegracaoControlPay
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var responseStr = streamReader.ReadToEnd();
-                    var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(GetPedido));
-                    GetPedido Retorno = (GetPedido)responseObj;
+                    var Retorno = JsonConvert.DeserializeObject<GetPedido>(responseStr);
                     return Retorno;
                 }
             }
@@ -548,8 +537,7 @@ namespace IntegracaoControlPay
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var responseStr = streamReader.ReadToEnd();
-                    var responseObj = JsonConvert.DeserializeObject(responseStr, typeof(GetPedido));
-                    GetPedido Retorno = (GetPedido)responseObj;
+                    var Retorno = JsonConvert.DeserializeObject<GetPedido>(responseStr);
                     return Retorno;
                 }
             }
