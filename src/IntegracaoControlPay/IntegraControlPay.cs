@@ -404,7 +404,7 @@ namespace IntegracaoControlPay
                 {
                     var responseStr = streamReader.ReadToEnd();
                     var Retorno = JsonConvert.DeserializeObject<PedidoResponse>(responseStr);
-                    Retorno.json = JsonVenda.ToString();
+                    Retorno.json = JsonVenda;
                     return Retorno;
                 }
             }
