@@ -87,9 +87,9 @@ namespace IntegracaoControlPay
         {
             try
             {
-                string UrlLogin = GetParametroValue("UrlFormaPagamentoCP").Trim();
-                UrlLogin = UrlLogin + "?key=" + Token + "&pessoaId=" + pessoaId;
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create(UrlLogin);
+                string Url = GetParametroValue("UrlFormaPagamentoCP").Trim();
+                Url = Url + "?key=" + Token + "&pessoaId=" + pessoaId;
+                var httpWebRequest = (HttpWebRequest)WebRequest.Create(Url);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "GET";
                 var httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
@@ -131,9 +131,9 @@ namespace IntegracaoControlPay
         {
             try
             {
-                string UrlLogin = GetParametroValue("UrlProdutoCP").Trim();
-                UrlLogin = UrlLogin + "?key=" + Token + "&pessoaId=" + pessoaId;
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create(UrlLogin);
+                string Url = GetParametroValue("UrlProdutoCP").Trim();
+                Url = Url + "?key=" + Token + "&pessoaId=" + pessoaId;
+                var httpWebRequest = (HttpWebRequest)WebRequest.Create(Url);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "GET";
                 var httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
@@ -178,9 +178,9 @@ namespace IntegracaoControlPay
             {
                 string JsonVenda = JsonConvert.SerializeObject(Venda, Newtonsoft.Json.Formatting.None);
 
-                string UrlLogin = GetParametroValue("UrlVendaCP").Trim();
-                UrlLogin = UrlLogin + "?key=" + Token;
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create(UrlLogin);
+                string Url = GetParametroValue("UrlVendaCP").Trim();
+                Url = Url + "?key=" + Token;
+                var httpWebRequest = (HttpWebRequest)WebRequest.Create(Url);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 HttpWebResponse httpResponse;
@@ -230,9 +230,9 @@ namespace IntegracaoControlPay
             {
                 string JsonVenda = JsonConvert.SerializeObject(CancelarVenda, Newtonsoft.Json.Formatting.None);
 
-                string UrlLogin = GetParametroValue("UrlCancelarVendaCP").Trim();
-                UrlLogin = UrlLogin + "?key=" + Token;
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create(UrlLogin);
+                string Url = GetParametroValue("UrlCancelarVendaCP").Trim();
+                Url = Url + "?key=" + Token;
+                var httpWebRequest = (HttpWebRequest)WebRequest.Create(Url);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 HttpWebResponse httpResponse;
@@ -283,9 +283,9 @@ namespace IntegracaoControlPay
             {
                 string JsonVenda = JsonConvert.SerializeObject(IntencaoVenda, Newtonsoft.Json.Formatting.None);
 
-                string UrlLogin = GetParametroValue("UrlIntencaoVendaGetByFiltrosCP").Trim();
-                UrlLogin = UrlLogin + "?key=" + Token;
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create(UrlLogin);
+                string Url = GetParametroValue("UrlIntencaoVendaGetByFiltrosCP").Trim();
+                Url = Url + "?key=" + Token;
+                var httpWebRequest = (HttpWebRequest)WebRequest.Create(Url);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 HttpWebResponse httpResponse;
@@ -334,9 +334,9 @@ namespace IntegracaoControlPay
             try
             {
                 string JsonVenda = JsonConvert.SerializeObject(PagamentosExterno, Newtonsoft.Json.Formatting.None);
-                string UrlLogin = GetParametroValue("UrlGetPagamentosExternoCP").Trim();
-                UrlLogin = UrlLogin + "?key=" + Token;
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create(UrlLogin);
+                string Url = GetParametroValue("UrlGetPagamentosExternoCP").Trim();
+                Url = Url + "?key=" + Token;
+                var httpWebRequest = (HttpWebRequest)WebRequest.Create(Url);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 HttpWebResponse httpResponse;
@@ -387,9 +387,9 @@ namespace IntegracaoControlPay
             {
                 string JsonVenda = JsonConvert.SerializeObject(PedidoInsert, Newtonsoft.Json.Formatting.None);
 
-                string UrlLogin = GetParametroValue("UrlPedidoInsertCP").Trim();
-                UrlLogin = UrlLogin + "?key=" + Token;
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create(UrlLogin);
+                string Url = GetParametroValue("UrlPedidoInsertCP").Trim();
+                Url = Url + "?key=" + Token;
+                var httpWebRequest = (HttpWebRequest)WebRequest.Create(Url);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 HttpWebResponse httpResponse;
@@ -435,9 +435,9 @@ namespace IntegracaoControlPay
         {
             try
             {
-                string UrlLogin = GetParametroValue("UrlPedidoGetByIdCP").Trim();
-                UrlLogin = UrlLogin + "?key=" + Token + "&pedidoId=" + pedidoId;
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create(UrlLogin);
+                string Url = GetParametroValue("UrlPedidoGetByIdCP").Trim();
+                Url = Url + "?key=" + Token + "&pedidoId=" + pedidoId;
+                var httpWebRequest = (HttpWebRequest)WebRequest.Create(Url);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "GET";
                 var httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
@@ -480,9 +480,9 @@ namespace IntegracaoControlPay
                 pedidoByFiltros pedido = new pedidoByFiltros();
                 pedido.pessoaIds = pedidoId;
                 string JsonPedido = JsonConvert.SerializeObject(pedido, Newtonsoft.Json.Formatting.None);
-                string UrlLogin = GetParametroValue("UrlPedidoGetByFiltrosCP").Trim();
-                UrlLogin = UrlLogin + "?key=" + Token;
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create(UrlLogin);
+                string Url = GetParametroValue("UrlPedidoGetByFiltrosCP").Trim();
+                Url = Url + "?key=" + Token;
+                var httpWebRequest = (HttpWebRequest)WebRequest.Create(Url);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 HttpWebResponse httpResponse;
@@ -528,9 +528,9 @@ namespace IntegracaoControlPay
         {
             try
             {
-                string UrlLogin = GetParametroValue("UrlPedidoCancelarCP").Trim();
-                UrlLogin = UrlLogin + "?key=" + Token + "&pedidoId=" + pedidoId;
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create(UrlLogin);
+                string Url = GetParametroValue("UrlPedidoCancelarCP").Trim();
+                Url = Url + "?key=" + Token + "&pedidoId=" + pedidoId;
+                var httpWebRequest = (HttpWebRequest)WebRequest.Create(Url);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "GET";
                 var httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
